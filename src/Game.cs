@@ -108,7 +108,7 @@ public class Game : MScene {
     {
         getButton("PauseBtn").gameObject.collider2D.enabled = false;
         finish.SetActive(true);
-        finish.GetComponentInChildren<MFinish>().label.text = string.Empty;
+        finish.GetComponentInChildren<MFinish>().label.text = text;
     }
 
     public void Complete(bool complete, int stars)

@@ -1,0 +1,6 @@
+/// <summary>
+/// A screen shown over another one.
+/// </summary>
+public class MPopup : MScene
+{
+}
