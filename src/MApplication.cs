@@ -16,12 +16,16 @@ public class MApplication
 	/// </summary>
 	public Rect worldViewArea
 	{
-		get
-		{
-			Camera cam = Camera.main;
-			float height = cam.orthographicSize * 2;
-			float width = height * cam.aspect;
-			return new Rect (cam.transform.position.x - width * 0.5f, cam.transform.position.y - height * 0.5f, width, height);
-		}
+		get { return viewArea (Camera.main); }
+	}
+
+	/// <summary>
+	/// The world rectangle that an orthographic camera shows.
+	/// </summary>
+	public static Rect viewArea(Camera cam)
+	{
+		float height = cam.orthographicSize * 2;
+		float width = height * cam.aspect;
+		return new Rect (cam.transform.position.x - width * 0.5f, cam.transform.position.y - height * 0.5f, width, height);
 	}
 }

@@ -7,11 +7,9 @@ public static class RendererExtensions
 	/// </summary>
 	public static bool IsVisibleFrom(this Renderer renderer, Camera camera)
 	{
-		float height = camera.orthographicSize * 2;
-		float width = height * camera.aspect;
-		Vector3 centre = camera.transform.position;
+		Rect view = MApplication.viewArea (camera);
 		Bounds bounds = renderer.bounds;
-		return bounds.max.x > centre.x - width * 0.5f && bounds.min.x < centre.x + width * 0.5f
-			&& bounds.max.y > centre.y - height * 0.5f && bounds.min.y < centre.y + height * 0.5f;
+		return bounds.max.x > view.x && bounds.min.x < view.x + view.width
+			&& bounds.max.y > view.y && bounds.min.y < view.y + view.height;
 	}
 }
