@@ -9,9 +9,10 @@ public class LeftMove : MonoBehaviour {
 
 	void Update () 
 	{
-		// Each frame calls MoveTo toward y 4.5 over 6 seconds; on completion ResetPosition drops
-		// it to y -3.
-		MoveUp();
+		// When no tween runs, MoveTo heads for y 4.5 over 6 seconds; on completion ResetPosition
+		// drops it to y -3 and the next frame starts the climb again.
+		if (GetComponent<iTween>() == null)
+			MoveUp();
 	}
 
 	void MoveUp () 

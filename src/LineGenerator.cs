@@ -52,9 +52,8 @@ public class LineGenerator : MonoBehaviour
 				Vector2 myMousePosition = new Vector2 (Camera.main.ScreenToWorldPoint (Input.mousePosition).x, Camera.main.ScreenToWorldPoint (Input.mousePosition).y); //Масштабируем координаты
 				myList.Add (myMousePosition); //Добавляем координату в список
 				MainList.Add (myMousePosition);
-				// The first segment appears only once three points exist, and each segment joins
-				// the last two points.
-				if (myList.Count > 2) { //Проверяем на полноту списка
+				// Each segment joins the last two points, the first one once two points exist.
+				if (myList.Count > 1) { //Проверяем на полноту списка
 						Vector2 Pos_one = myList [myList.Count - 2]; //Координата начального положения
 						Vector2 Pos_two = myList [myList.Count - 1]; //Координата конечного положения
 						DrawLine (Pos_one, Pos_two); //Отрисовываем сегмент линии
@@ -73,15 +72,15 @@ public class LineGenerator : MonoBehaviour
 				} else {
 						//Если не отрисовываем
 						isDrag = false; //Флаг отрисовки отключен
-						// Only this stroke's points are dropped, so the next stroke starts a fresh
+						// This stroke's points are dropped, so the next stroke starts a fresh
 						// line.
 						ClearList (); //Очищаем список точек - Что бы он не мешал будущим объектам
 						if (MainList.Count > 0) {
-								// Runs every frame the button is up, so the edge collider gets the
-								// points of all strokes joined end to end, since MainList is never
-								// cleared.
+								// Runs once the button is up: the edge collider gets the finished
+								// stroke's points, and they are dropped so no edge joins two strokes.
 								EdgeCollider2D CollAcurr = GetComponent<EdgeCollider2D> ();
 								CollAcurr.points = MainList.ToArray ();
+								MainList.Clear ();
 						}
 
 				}

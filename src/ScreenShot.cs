@@ -13,9 +13,6 @@ public class ScreenShot : MonoBehaviour {
     void screenShoote()
     {
         Application.CaptureScreenshot(Application.persistentDataPath + "/screen" + Random.Range(0, 11111).ToString() + ".png");
-        
-        // Reschedules itself every half second with no stop, and each S press starts another
-        // chain. Names are random in 0 to 11110, so files can be overwritten.
-        Invoke("screenShoote", 0.5f);
+        // Names are random in 0 to 11110, so files can be overwritten.
     }
 }

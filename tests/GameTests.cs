@@ -286,6 +286,8 @@ public class GameTests
 		Transform leftMove = GameObject.Find ("LeftMove").transform;
 		Assert.Equal (-1f, leftMove.localScale.x);
 		Assert.True (leftMove.position.y > startY && leftMove.position.y < 4.5f);
+		Do ("wait 5.2");
+		Assert.True (leftMove.position.y < -2.5f);
 	}
 
 	[Fact]
@@ -312,24 +314,22 @@ public class GameTests
 		Host.Load ("Game");
 		Do ("drag 300 500 360 500 420 600 480 700");
 		LineRenderer[] lines = Engine.objects.Select (o => o.GetComponent<LineRenderer> ()).Where (l => l != null).ToArray ();
-		Assert.Equal (2, lines.Length);
-		Assert.Equal (new[] { 0.6f, 0, 1.2f, 1 }, new[] { lines [0].positions [0].x, lines [0].positions [0].y, lines [0].positions [1].x, lines [0].positions [1].y }.Select (f => (float)Math.Round (f, 3)));
+		Assert.Equal (3, lines.Length);
+		Assert.Equal (new[] { 0, 0, 0.6f, 0 }, new[] { lines [0].positions [0].x, lines [0].positions [0].y, lines [0].positions [1].x, lines [0].positions [1].y }.Select (f => (float)Math.Round (f, 3)));
 		Assert.Equal ("ui", lines [1].sortingLayerName);
 
 		Do ("drag 0 0 60 0");
 		Vector2[] points = Get<EdgeCollider2D> ("Line").points;
-		Assert.Equal (new[] { 0, 0.6f, 1.2f, 1.8f, -3, -2.4f }, points.Select (p => (float)Math.Round (p.x, 3)));
-		Assert.Equal (-5f, points [5].y, 3);
+		Assert.Equal (new[] { -3, -2.4f }, points.Select (p => (float)Math.Round (p.x, 3)));
+		Assert.Equal (-5f, points [1].y, 3);
 	}
 
 	[Fact]
-	public void SWritesScreenshotsEveryHalfSecond()
+	public void SWritesOneScreenshotAPress()
 	{
 		Host.Load ("Game");
-		Do ("key S");
+		Do ("key S", "wait 1.1");
 		Assert.Single (Directory.GetFiles (Application.persistentDataPath, "screen*.png"));
-		Do ("wait 1.1");
-		Assert.True (Directory.GetFiles (Application.persistentDataPath, "screen*.png").Length >= 2);
 	}
 
 	[Fact]
