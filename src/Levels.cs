@@ -49,7 +49,7 @@ public class Levels : MScene {
 				
             GameObject item = Instantiate(tile, new Vector3(px, py, 0), Quaternion.identity) as GameObject;
 				
-				MLevelButton btn = item.GetComponent(typeof(MLevelButton)) as MLevelButton;
+				MLevelButton btn = item.GetComponent<MLevelButton>();
 
                 btn.scaleX *= GameObject.Find("Back").GetComponent<MSprite>().scaleX * 0.8f;
 
@@ -83,7 +83,7 @@ public class Levels : MScene {
 					btn.enable = false;
 				}
 				
-				MLabel label = item.GetComponentInChildren(typeof(MLabel)) as MLabel;
+				MLabel label = item.GetComponentInChildren<MLabel>();
 				label.text = (y * cols + x + 1).ToString();
 
 				btns.Add(item);
@@ -111,7 +111,7 @@ public class Levels : MScene {
                 // out of range.
                 GameObject item = btns[y * cols + x];
 				
-				MButton btn = item.GetComponent(typeof(MButton)) as MButton;
+				MButton btn = item.GetComponent<MButton>();
                 float px = MApplication.instance.worldViewArea.x + w * (x + 0.5f);
                 float py = MApplication.instance.worldViewArea.yMax - yy - h * (y + 0.5f);
 

@@ -66,7 +66,7 @@ public class MPause : MScene {
 		resumeBtn.renderer.sortingLayerName = "popup";
 		replayBtn.renderer.sortingLayerName = "popup";
 
-		MSprite sprite = back.GetComponent(typeof(MSprite)) as MSprite;
+		MSprite sprite = back.GetComponent<MSprite>();
 		sprite.scaleX = sprite.scaleY = 1.0f;
 		
 		Vector3 pos = transform.position;

@@ -22,7 +22,7 @@ public class NewElementPopup : MPopup {
 		elementName.renderer.sortingOrder = back.renderer.sortingOrder + 1;
 		element.renderer.sortingLayerName = "popup";
 
-		MSprite sprite = back.GetComponent(typeof(MSprite)) as MSprite;
+		MSprite sprite = back.GetComponent<MSprite>();
 		sprite.scaleY = sprite.scaleX = 1.0f;
 		// Fits the background to half the view along its tighter axis. A 10x6 view with a 4x4
 		// sprite gives min(2.5, 1.5) * 0.5 = 0.75.
