@@ -36,7 +36,7 @@ public class Game : MScene {
         LeftArrow.onDown = delegate(MButton a)
         {
             // Wraps from the first art to the last.
-            _currentArtPos = _currentArtPos > 0 ? _currentArtPos -= 1 : Arts.Count - 1;
+            _currentArtPos = _currentArtPos > 0 ? _currentArtPos - 1 : Arts.Count - 1;
             
             ChangeArt();
         };
@@ -44,7 +44,7 @@ public class Game : MScene {
         RightArrow.onDown = delegate(MButton a)
         {
             // Wraps from the last art back to the first.
-            _currentArtPos = _currentArtPos == (Arts.Count - 1) ? 0 : _currentArtPos += 1;
+            _currentArtPos = _currentArtPos == (Arts.Count - 1) ? 0 : _currentArtPos + 1;
 
             ChangeArt();
         };
