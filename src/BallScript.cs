@@ -119,21 +119,21 @@ public class BallScript : MonoBehaviour
     /// Returns false only when a saved entry exists and its day equals today's day of the month. An
     /// empty entry means no prediction has been shown yet, so it returns true.
     /// </summary>
-    bool ValidDate(string typeName) 
+    bool ValidDate(string signName) 
     {
         int today = DateTime.Now.Day;
-        string lastDay = PlayerPrefs.GetString(typeName);
+        string entry = PlayerPrefs.GetString(signName);
 
-        if (lastDay != string.Empty)
+        if (entry != string.Empty)
         {
             // Split with no arguments splits on whitespace, so "17 5" becomes ["17", "5"]. An
             // entry without a second part throws here.
-            string[] a = lastDay.Split();
+            string[] parts = entry.Split();
 
             // Convert.ToInt32 throws on text that is not a number.
-            int lastTime = Convert.ToInt32(a[1]);
+            int savedDay = Convert.ToInt32(parts[1]);
 
-            if (lastTime == today)
+            if (savedDay == today)
             {
                 return false;
             }
@@ -145,16 +145,15 @@ public class BallScript : MonoBehaviour
     /// Returns the first number of the saved entry, for example 17 from "17 5", or -1 when nothing
     /// is saved.
     /// </summary>
-    int GetHoroscopeIndex(string typeName) 
+    int GetHoroscopeIndex(string signName) 
     {
-        string lastDay = PlayerPrefs.GetString(typeName);
+        string entry = PlayerPrefs.GetString(signName);
 
-        if (lastDay != string.Empty)
+        if (entry != string.Empty)
         {
-            string[] a = lastDay.Split();
+            string[] parts = entry.Split();
 
-            int index = Convert.ToInt32(a[0]);
-            return index;
+            return Convert.ToInt32(parts[0]);
         }
         return -1;
     }
