@@ -29,21 +29,21 @@ public class ScrollingScript : MonoBehaviour
 			                  orderby t.position.x
 			                  select t).ToList ();
 
-						MSprite firNull = backgroundPart [0].GetComponent<MSprite> ();
-						firNull.scaleY = firNull.scaleX = 1f;
+						MSprite firstSprite = backgroundPart [0].GetComponent<MSprite> ();
+						firstSprite.scaleY = firstSprite.scaleX = 1f;
 						// The larger ratio covers the view on both axes: a 20x10 view and 10x10
 						// sprite give scale 2.
-						firNull.scaleY = firNull.scaleX = Mathf.Max (MApplication.instance.worldViewArea.width / firNull.width, MApplication.instance.worldViewArea.height / firNull.height);
-						firNull.x = MApplication.instance.worldViewArea.x + MApplication.instance.worldViewArea.width * 0.5f;
-						firNull.y = MApplication.instance.worldViewArea.y + MApplication.instance.worldViewArea.height * 0.5f;
+						firstSprite.scaleY = firstSprite.scaleX = Mathf.Max (MApplication.instance.worldViewArea.width / firstSprite.width, MApplication.instance.worldViewArea.height / firstSprite.height);
+						firstSprite.x = MApplication.instance.worldViewArea.x + MApplication.instance.worldViewArea.width * 0.5f;
+						firstSprite.y = MApplication.instance.worldViewArea.y + MApplication.instance.worldViewArea.height * 0.5f;
 
-						firNull.alpha = 1;
+						firstSprite.alpha = 1;
 
 			for (int i = 0; i < backgroundPart.Count; i++) {
-				MSprite nm = backgroundPart [i].GetComponent<MSprite> ();
-				float scal = backgroundPart [0].GetComponent<MSprite> ().scaleX;
-				backgroundPart [i].GetComponent<MSprite> ().scaleY =  scal;
-				nm.scaleX = scal;
+				MSprite partSprite = backgroundPart [i].GetComponent<MSprite> ();
+				float scale = firstSprite.scaleX;
+				partSprite.scaleY = scale;
+				partSprite.scaleX = scale;
 			}	
 
 
