@@ -4,12 +4,12 @@ public class BackScript : MonoBehaviour {
 		private bool flag;
 
 	void Awake () {
-			float parentWidth = MApplication.instance.worldViewArea.width;
+			float viewWidth = MApplication.instance.worldViewArea.width;
 			
 			// Scales uniformly so the rendered width matches the view width; a 5-unit sprite in a
 			// 10-unit view doubles.
-			float a = parentWidth/this.renderer.bounds.size.x;
-			transform.localScale = new Vector3 (transform.localScale.x * a, transform.localScale.y * a, 0);
+			float scale = viewWidth/this.renderer.bounds.size.x;
+			transform.localScale = new Vector3 (transform.localScale.x * scale, transform.localScale.y * scale, 0);
 				
 			backSprite = GetComponent<MSprite> ();
 			backSprite.scaleX = backSprite.scaleY = 1.0f;
@@ -19,7 +19,7 @@ public class BackScript : MonoBehaviour {
 				backSprite.scaleY = maxScale;
 				backSprite.x = MApplication.instance.worldViewArea.x + MApplication.instance.worldViewArea.width * 0.5f;
 				backSprite.y = MApplication.instance.worldViewArea.y + MApplication.instance.worldViewArea.height * 0.5f;
-			GetComponent<MSprite> ().alpha = alpha;
+			backSprite.alpha = alpha;
 		if (scaleObjects != null && scaleObjects.Length > 0){
 			foreach (GameObject go in scaleObjects){
 				// These objects follow the x scale applied above.
