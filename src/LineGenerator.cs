@@ -7,8 +7,8 @@ public class LineGenerator : MonoBehaviour
 		public Material material;
 		public PhysicsMaterial2D coliderMaterial;
 		private bool isDrag;
-		private List<Vector2> myList = new List<Vector2> (); //Объявляем массив точек
-		private List<Vector2> MainList = new List<Vector2> (); //Объявляем массив точек общий
+		private List<Vector2> linePoints = new List<Vector2> (); //Объявляем массив точек
+		private List<Vector2> colliderPoints = new List<Vector2> (); //Объявляем массив точек общий
 
 		void Start ()
 		{
@@ -42,7 +42,7 @@ public class LineGenerator : MonoBehaviour
 		void  ClearList ()
 		{
 				//Очищаем список точек отрисовки
-				myList.Clear (); //Удаляем все элемент массиов
+				linePoints.Clear (); //Удаляем все элемент массиов
 
 		}
 
@@ -50,12 +50,12 @@ public class LineGenerator : MonoBehaviour
 		{
 		//Метод рисования - Рекомендуется вызывать в цикле
 				Vector2 myMousePosition = new Vector2 (Camera.main.ScreenToWorldPoint (Input.mousePosition).x, Camera.main.ScreenToWorldPoint (Input.mousePosition).y); //Масштабируем координаты
-				myList.Add (myMousePosition); //Добавляем координату в список
-				MainList.Add (myMousePosition);
+				linePoints.Add (myMousePosition); //Добавляем координату в список
+				colliderPoints.Add (myMousePosition);
 				// Each segment joins the last two points, the first one once two points exist.
-				if (myList.Count > 1) { //Проверяем на полноту списка
-						Vector2 Pos_one = myList [myList.Count - 2]; //Координата начального положения
-						Vector2 Pos_two = myList [myList.Count - 1]; //Координата конечного положения
+				if (linePoints.Count > 1) { //Проверяем на полноту списка
+						Vector2 Pos_one = linePoints [linePoints.Count - 2]; //Координата начального положения
+						Vector2 Pos_two = linePoints [linePoints.Count - 1]; //Координата конечного положения
 						DrawLine (Pos_one, Pos_two); //Отрисовываем сегмент линии
 				}
 
@@ -75,12 +75,12 @@ public class LineGenerator : MonoBehaviour
 						// This stroke's points are dropped, so the next stroke starts a fresh
 						// line.
 						ClearList (); //Очищаем список точек - Что бы он не мешал будущим объектам
-						if (MainList.Count > 0) {
+						if (colliderPoints.Count > 0) {
 								// Runs once the button is up: the edge collider gets the finished
 								// stroke's points, and they are dropped so no edge joins two strokes.
-								EdgeCollider2D CollAcurr = GetComponent<EdgeCollider2D> ();
-								CollAcurr.points = MainList.ToArray ();
-								MainList.Clear ();
+								EdgeCollider2D edgeCollider = GetComponent<EdgeCollider2D> ();
+								edgeCollider.points = colliderPoints.ToArray ();
+								colliderPoints.Clear ();
 						}
 
 				}
