@@ -33,10 +33,10 @@ public class Levels : MScene {
 
 		// A strip of 1.1 times the back button height is reserved at the top, and the rest is
 		// split into cols by raws cells.
-		float yy = getButton ("BackBtn").height * 1.1f;
+		float topStrip = getButton ("BackBtn").height * 1.1f;
 		
 		float w = MApplication.instance.worldViewArea.width / cols;
-		float h = (MApplication.instance.worldViewArea.height - yy) / raws;
+		float h = (MApplication.instance.worldViewArea.height - topStrip) / raws;
 		
 		for(int y = 0 ; y < raws ; y++)
 		{
@@ -45,7 +45,7 @@ public class Levels : MScene {
             // Cell centres: a width of 8 with 4 columns gives w = 2 and centres at x+1, x+3, x+5
             // and x+7.
             float px = MApplication.instance.worldViewArea.x + w * (x + 0.5f);
-            float py = MApplication.instance.worldViewArea.yMax - yy - h * (y + 0.5f) + 0.1f;
+            float py = MApplication.instance.worldViewArea.yMax - topStrip - h * (y + 0.5f) + 0.1f;
 				
             GameObject item = Instantiate(tile, new Vector3(px, py, 0), Quaternion.identity) as GameObject;
 				
@@ -98,10 +98,10 @@ public class Levels : MScene {
     {
 		base.OnResize ();
 
-		float yy = getButton ("BackBtn").height * 1.1f;
+		float topStrip = getButton ("BackBtn").height * 1.1f;
 		
 		float w = MApplication.instance.worldViewArea.width / cols;
-		float h = (MApplication.instance.worldViewArea.height - yy) / raws;
+		float h = (MApplication.instance.worldViewArea.height - topStrip) / raws;
 
 		for(int y = 0 ; y < raws ; y++)
 		{
@@ -113,7 +113,7 @@ public class Levels : MScene {
 				
 				MButton btn = item.GetComponent<MButton>();
                 float px = MApplication.instance.worldViewArea.x + w * (x + 0.5f);
-                float py = MApplication.instance.worldViewArea.yMax - yy - h * (y + 0.5f);
+                float py = MApplication.instance.worldViewArea.yMax - topStrip - h * (y + 0.5f);
 
                 btn.x = px;
                 btn.y = py;

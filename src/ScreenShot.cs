@@ -6,11 +6,11 @@ public class ScreenShot : MonoBehaviour {
 	void Update () {
 	    if(Input.GetKeyDown(KeyCode.S))
         {
-            screenShoote();
+            takeScreenshot();
         }
 	}
 
-    void screenShoote()
+    void takeScreenshot()
     {
         Application.CaptureScreenshot(Application.persistentDataPath + "/screen" + Random.Range(0, 11111).ToString() + ".png");
         // Names are random in 0 to 11110, so files can be overwritten.
