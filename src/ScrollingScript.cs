@@ -70,7 +70,7 @@ public class ScrollingScript : MonoBehaviour
 		{
 				// Speed tracks the Player's horizontal speed; y speed is zero, so direction.y has
 				// no effect.
-				speed = new Vector2 (Mathf.Abs(GameObject.FindGameObjectWithTag ("Player").rigidbody2D.velocity.x)*1f, 0);
+				speed = new Vector2 (Mathf.Abs(GameObject.FindGameObjectWithTag ("Player").rigidbody2D.velocity.x), 0);
 				// Движение
 				Vector3 movement = new Vector3 (
 			speed.x * direction.x,
