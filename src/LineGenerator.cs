@@ -8,7 +8,6 @@ public class LineGenerator : MonoBehaviour
 		public PhysicsMaterial2D coliderMaterial;
 		private bool isDrag;
 		private List<Vector2> linePoints = new List<Vector2> (); //Объявляем массив точек
-		private List<Vector2> colliderPoints = new List<Vector2> (); //Объявляем массив точек общий
 
 		void Start ()
 		{
@@ -51,7 +50,6 @@ public class LineGenerator : MonoBehaviour
 		//Метод рисования - Рекомендуется вызывать в цикле
 				Vector2 myMousePosition = new Vector2 (Camera.main.ScreenToWorldPoint (Input.mousePosition).x, Camera.main.ScreenToWorldPoint (Input.mousePosition).y); //Масштабируем координаты
 				linePoints.Add (myMousePosition); //Добавляем координату в список
-				colliderPoints.Add (myMousePosition);
 				// Each segment joins the last two points, the first one once two points exist.
 				if (linePoints.Count > 1) { //Проверяем на полноту списка
 						Vector2 Pos_one = linePoints [linePoints.Count - 2]; //Координата начального положения
@@ -72,16 +70,15 @@ public class LineGenerator : MonoBehaviour
 				} else {
 						//Если не отрисовываем
 						isDrag = false; //Флаг отрисовки отключен
-						// This stroke's points are dropped, so the next stroke starts a fresh
-						// line.
-						ClearList (); //Очищаем список точек - Что бы он не мешал будущим объектам
-						if (colliderPoints.Count > 0) {
+						if (linePoints.Count > 0) {
 								// Runs once the button is up: the edge collider gets the finished
-								// stroke's points, and they are dropped so no edge joins two strokes.
+								// stroke's points.
 								EdgeCollider2D edgeCollider = GetComponent<EdgeCollider2D> ();
-								edgeCollider.points = colliderPoints.ToArray ();
-								colliderPoints.Clear ();
+								edgeCollider.points = linePoints.ToArray ();
 						}
+						// This stroke's points are dropped, so the next stroke starts a fresh
+						// line and no edge joins two strokes.
+						ClearList (); //Очищаем список точек - Что бы он не мешал будущим объектам
 
 				}
 
